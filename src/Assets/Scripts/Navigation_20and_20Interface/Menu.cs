@@ -3,6 +3,7 @@ using UnityEngine;
 public class Menu : MonoBehaviour
 {
 	public bool showing;
+	public bool instruction;
 	
 	void Start ()
 	{
@@ -54,7 +55,11 @@ public class Menu : MonoBehaviour
 			
 			if (GUI.Button(new Rect(550,270,200,75),"Инструкция"))
 			{
-				
+				instruction=!instruction;
+			}
+			if (instruction)
+			{
+				GUI.Label(new Rect(760,100,400,330),"Esc - меню, W A S D - ходить, F - сесть в лодку / встать, W A S D в лодке - грести, E - начать / закончить рыбалку, W A S D - вести удочку, Пробел - тянуть, пока тунец стоит, R - радио");
 			}
 			
 			if (GUI.Button(new Rect(550,355,200,75),"Выход"))
