@@ -49,13 +49,15 @@ public class FishingTests
 	public void RodOnTunaAndLimits()
 	{
 		castAndBite();
-		//удочка на тунце - good, ушла с него - bad
+		//удочка ушла с тунца - bad, навелась на него - good
 		target.transform.position = Scene.position("rod1");
 		Game.frame();
-		Assert.Equal(Color.green, target.renderer.material.color);
 		target.transform.position = Scene.position("rod1") + Vector3.down;
 		Game.frame();
 		Assert.Equal(Color.red, target.renderer.material.color);
+		target.transform.position = Scene.position("rod1");
+		Game.frame();
+		Assert.Equal(Color.green, target.renderer.material.color);
 
 		//тунец, уходящий вверх за пределы, разворачивается вниз
 		RandomMoving moving = target.GetComponent<RandomMoving>();
