@@ -93,8 +93,8 @@ public class BoatController : MonoBehaviour
 		//..............................................................
 		//Движение назад
 	
-		//Если отпустили S
-		if(Input.GetKeyUp(KeyCode.S))
+		//Если нажата S
+		if(Input.GetKey(KeyCode.S))
 		{
 			//Анимация грести наоборот
 			body.animation["RowForward"].speed = -1.0f;

@@ -71,6 +71,14 @@ public class BoatTests
 		Assert.InRange(Scene.position("boat").z - boat.z, 4, 7);
 		Assert.Equal(Scene.position("boat").z - boat.z, player.transform.position.z - seated.z, 3);
 
+		//S зажата - лодка идёт назад, пока клавиша не отпущена
+		boat = Scene.position("boat");
+		Host.Press(KeyCode.S);
+		Scene.frames(1);
+		Assert.True(Scene.playing("Constructor", "RowForward"));
+		Assert.InRange(boat.z - Scene.position("boat").z, 1.5, 2.5);
+		Host.Release(KeyCode.S);
+
 		Game.run("hold A 3");
 		Assert.InRange(GameObject.Find("boat").transform.eulerAngles.y, 330, 350);
 	}
