@@ -4,7 +4,7 @@ public class BoatController : MonoBehaviour
 {
 
 	//GameObjects
-	private GameObject obj;
+	private GameObject navigator;
 	private GameObject body;
 	private GameObject boat;
 
@@ -16,7 +16,7 @@ public class BoatController : MonoBehaviour
 	void Start () {
 	
 		//Navigator
-		obj = GameObject.Find("Navigator");
+		navigator = GameObject.Find("Navigator");
 	
 		//Body
 		body = GameObject.Find("Constructor");
@@ -72,7 +72,7 @@ public class BoatController : MonoBehaviour
 		
 			//Движение вперед
 			speed = 2;					//скорость движения
-			transform.position += obj.transform.forward*speed*Time.deltaTime;	
+			transform.position += navigator.transform.forward*speed*Time.deltaTime;	
 		}
 	
 	//Если отпущена W
@@ -86,7 +86,7 @@ public class BoatController : MonoBehaviour
 			if(speed>0)//постепенное сбавление скорости
 			{
 				speed -= 0.02f;
-				transform.position += obj.transform.forward*speed*Time.deltaTime;
+				transform.position += navigator.transform.forward*speed*Time.deltaTime;
 			}
 		}
 	
@@ -108,7 +108,7 @@ public class BoatController : MonoBehaviour
 		
 			//Движение назад
 			backSpeed = 2;					//скорость движения
-			transform.position -= obj.transform.forward*backSpeed*Time.deltaTime;	
+			transform.position -= navigator.transform.forward*backSpeed*Time.deltaTime;	
 		}
 	
 		//Если отпущена S
@@ -121,7 +121,7 @@ public class BoatController : MonoBehaviour
 			if(backSpeed>0)		//постепенное сбавление скорости
 			{
 				backSpeed -= 0.02f;
-				transform.position -= obj.transform.forward*backSpeed*Time.deltaTime;
+				transform.position -= navigator.transform.forward*backSpeed*Time.deltaTime;
 			}
 		}
 		

@@ -4,7 +4,7 @@ public class BodyInBoatController : MonoBehaviour
 {
 
 	//GameObjects
-	private GameObject obj;
+	private GameObject navigator;
 
 	//Float variables
 	private float speed;
@@ -14,7 +14,7 @@ public class BodyInBoatController : MonoBehaviour
 	void Start () {
 	
 		//Navigator
-		obj = GameObject.Find("Navigator");
+		navigator = GameObject.Find("Navigator");
 	
 		//Floats
 		speed = 0;
@@ -32,7 +32,7 @@ public class BodyInBoatController : MonoBehaviour
 		{
 			//Движение вперед
 			speed = 2;					//скорость движения
-			transform.position += obj.transform.forward*speed*Time.deltaTime;	
+			transform.position += navigator.transform.forward*speed*Time.deltaTime;	
 		}
 	
 		//Если отпущена W
@@ -40,7 +40,7 @@ public class BodyInBoatController : MonoBehaviour
 		{
 			//Постепенное сбавление скорости
 			speed -= 0.02f;
-			transform.position += obj.transform.forward*speed*Time.deltaTime;
+			transform.position += navigator.transform.forward*speed*Time.deltaTime;
 		
 		}
 	
@@ -52,7 +52,7 @@ public class BodyInBoatController : MonoBehaviour
 		{
 			//Движение назад
 			backSpeed = 2;					//скорость движения
-			transform.position -= obj.transform.forward*backSpeed*Time.deltaTime;	
+			transform.position -= navigator.transform.forward*backSpeed*Time.deltaTime;	
 		}
 	
 		//Если отпущена S
@@ -60,7 +60,7 @@ public class BodyInBoatController : MonoBehaviour
 		{
 			//Постепенное сбавление скорости
 			backSpeed -= 0.02f;
-			transform.position -= obj.transform.forward*backSpeed*Time.deltaTime;
+			transform.position -= navigator.transform.forward*backSpeed*Time.deltaTime;
 			
 		}
 		
@@ -69,8 +69,8 @@ public class BodyInBoatController : MonoBehaviour
 		if(Input.GetKey(KeyCode.A))
 		{
 			//становится дочерним обьектом
-			GameObject bto = GameObject.Find("boat");
-			transform.parent = bto.transform; 
+			GameObject boat = GameObject.Find("boat");
+			transform.parent = boat.transform; 
 		}
 		
 		//если отпущена A
@@ -85,8 +85,8 @@ public class BodyInBoatController : MonoBehaviour
 		if(Input.GetKey(KeyCode.D))
 		{
 			//становится дочерним обьектом
-			GameObject bto = GameObject.Find("boat");
-			transform.parent = bto.transform; 
+			GameObject boat = GameObject.Find("boat");
+			transform.parent = boat.transform; 
 		}
 		
 		//если отпущена D

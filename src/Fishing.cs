@@ -321,36 +321,36 @@ public class Fishing : MonoBehaviour
 	void turnOnOff()
 	{
 		//обьекты
-		GameObject con = GameObject.Find("Constructor");
-		GameObject cont = GameObject.Find("First Person Controller");
-		GameObject cam = GameObject.Find("Fishing camera");
-		GameObject cam1 = GameObject.Find("Main Camera");
+		GameObject constructor = GameObject.Find("Constructor");
+		GameObject fps = GameObject.Find("First Person Controller");
+		GameObject fishCamera = GameObject.Find("Fishing camera");
+		GameObject playerCamera = GameObject.Find("Main Camera");
 		
 		//скрипты
-		PlayerAnimation anim = con.GetComponent<PlayerAnimation>();
-		IWantToSeat seat = cont.GetComponent<IWantToSeat>();
-		MonoBehaviour mot = cont.GetComponent("CharacterMotor") as MonoBehaviour;
-		MonoBehaviour use = cont.GetComponent("FPSInputController") as MonoBehaviour;
-		MouseLook look = cam1.GetComponent<MouseLook>();
-		Camera Cam = cam1.GetComponent<Camera>();
+		PlayerAnimation anim = constructor.GetComponent<PlayerAnimation>();
+		IWantToSeat seat = fps.GetComponent<IWantToSeat>();
+		MonoBehaviour motor = fps.GetComponent("CharacterMotor") as MonoBehaviour;
+		MonoBehaviour controller = fps.GetComponent("FPSInputController") as MonoBehaviour;
+		MouseLook look = playerCamera.GetComponent<MouseLook>();
+		Camera camera = playerCamera.GetComponent<Camera>();
 				
 		//bool
 		anim.enabled = !anim.enabled;
 		seat.enabled = !seat.enabled;
-		mot.enabled = !mot.enabled;
-		use.enabled = !use.enabled;
+		motor.enabled = !motor.enabled;
+		controller.enabled = !controller.enabled;
 		look.enabled = !look.enabled;
-		Cam.enabled = !Cam.enabled;
+		camera.enabled = !camera.enabled;
 			
 		//для look
-		look = cont.GetComponent<MouseLook>();
+		look = fps.GetComponent<MouseLook>();
 		look.enabled = !look.enabled;
 			
-		//для Мейн кама
-		look = cam.GetComponent<MouseLook>();
-		Cam = cam.GetComponent<Camera>();
+		//для камеры рыбалки
+		look = fishCamera.GetComponent<MouseLook>();
+		camera = fishCamera.GetComponent<Camera>();
 		look.enabled = !look.enabled;
-		Cam.enabled = !Cam.enabled;
+		camera.enabled = !camera.enabled;
 	}
 		
 	//рандом

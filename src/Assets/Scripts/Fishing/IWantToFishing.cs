@@ -11,7 +11,7 @@ public class IWantToFishing : MonoBehaviour {
 	private bool win;							
 
 	private double timeToNibble;
-	private double timetoPress;
+	private double timeToPress;
 
 	private int truePressed;
 	
@@ -33,7 +33,7 @@ public class IWantToFishing : MonoBehaviour {
 		if (Input.GetKeyUp(KeyCode.Q) && isFishing==false) {
 			isInHands = !isInHands;
 			
-			GameObject first = GameObject.Find("Rod");
+			GameObject rod = GameObject.Find("Rod");
 		
 			GameObject go = GameObject.Find("rod1");
  			MeshRenderer sr = go.GetComponent<MeshRenderer>(); 
@@ -51,11 +51,11 @@ public class IWantToFishing : MonoBehaviour {
 				go.animation.Stop("waiting");
 				go.animation.CrossFade("waitingWithRod");
 				
-				first.animation.CrossFade("RodIdle");
+				rod.animation.CrossFade("RodIdle");
 				
 			}
 			else {
-    			first.animation.Stop("RodIdle");
+    			rod.animation.Stop("RodIdle");
 				
 				go.animation.Stop("waitingWithRod");
 				go.animation.CrossFade("waiting");
@@ -152,13 +152,13 @@ public class IWantToFishing : MonoBehaviour {
 			
 			// начать клевать
 			//поочереди нажать на нужные клавиши
-		 	GameObject bobby = GameObject.Find("bobber");
-		  	bobby.animation.Play("bobberShakes"); 
+		 	GameObject bobber = GameObject.Find("bobber");
+		  	bobber.animation.Play("bobberShakes"); 
 		}
 		
 		if (isNibble) {
-			if (timetoPress > 0) {
-				timetoPress -=Time.deltaTime;
+			if (timeToPress > 0) {
+				timeToPress -=Time.deltaTime;
 				
 				if (Input.GetKeyUp(key))
 				{// нажал нужную клавишу - продолжить клев
@@ -243,9 +243,9 @@ public class IWantToFishing : MonoBehaviour {
 	}
 	
 	void bobbersPlace() {
-		GameObject youDied = GameObject.Find("bobber");
-		youDied.transform.position = new Vector3(youDied.transform.position.x, 12, youDied.transform.position.z);
-		youDied.transform.localPosition = new Vector3(-1, youDied.transform.localPosition.y, 7.5f);		
+		GameObject bobber = GameObject.Find("bobber");
+		bobber.transform.position = new Vector3(bobber.transform.position.x, 12, bobber.transform.position.z);
+		bobber.transform.localPosition = new Vector3(-1, bobber.transform.localPosition.y, 7.5f);		
 	}
 	
 	void SetTime() {
@@ -258,15 +258,15 @@ public class IWantToFishing : MonoBehaviour {
 	void nibble() {
 		isNibble = true;
 		fishingBegins=false;
-		timetoPress=3;
+		timeToPress=3;
 
 		System.Random rand = new System.Random();
-		double hello = rand.NextDouble();
-		hello *= 100;
-		if (hello > 0 && hello < 25) { key = KeyCode.W;}
-		if (hello >= 25 && hello < 50) { key = KeyCode.A;}
-		if (hello >= 50 && hello < 75) { key = KeyCode.S;}
-		if (hello >= 75 && hello <= 100) { key = KeyCode.D;}
+		double chance = rand.NextDouble();
+		chance *= 100;
+		if (chance > 0 && chance < 25) { key = KeyCode.W;}
+		if (chance >= 25 && chance < 50) { key = KeyCode.A;}
+		if (chance >= 50 && chance < 75) { key = KeyCode.S;}
+		if (chance >= 75 && chance <= 100) { key = KeyCode.D;}
 		
 		truePressed++;
 
@@ -300,10 +300,10 @@ public class IWantToFishing : MonoBehaviour {
 	{
 		if (isNibble)
 		{
-			GUIStyle style2 = new GUIStyle();
-		 	style2.fontSize = 70;
-		 	style2.normal.textColor = Color.yellow;
-		 	GUI.Label(new Rect(350,350,200,100),key.ToString(),style2);
+			GUIStyle style = new GUIStyle();
+		 	style.fontSize = 70;
+		 	style.normal.textColor = Color.yellow;
+		 	GUI.Label(new Rect(350,350,200,100),key.ToString(),style);
 		}
 		if (win)
 		{

@@ -46,7 +46,7 @@ public class IWantToSeat : MonoBehaviour
 		animationPlaying ();
 		
 		// опустить на сиденье
-		sitDowmPlease ();
+		sitDownPlease ();
 		
 		// присоединить к лодке для корректного управления
 		together ();
@@ -61,7 +61,7 @@ public class IWantToSeat : MonoBehaviour
 		together ();
 		
 		// поднять с сиденья
-		sitDowmPlease ();
+		sitDownPlease ();
 		
 		// убрать анимацію сідання
 		animationPlaying ();
@@ -230,7 +230,7 @@ public class IWantToSeat : MonoBehaviour
 		
 	}
 	
-	void sitDowmPlease ()
+	void sitDownPlease ()
 	{
 		GameObject go = GameObject.Find("Constructor");
 		if (isSeat==true)

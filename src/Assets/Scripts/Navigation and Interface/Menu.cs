@@ -115,8 +115,8 @@ public class Menu : MonoBehaviour
 				activeMouselook = GameObject.Find("Second camera").GetComponent<MouseLook>();
 					
 				// выключить управление лодкой
-				BoatController decona = GameObject.Find("boat").GetComponent<BoatController>();
-			    decona.enabled = !decona.enabled;				
+				BoatController boatController = GameObject.Find("boat").GetComponent<BoatController>();
+			    boatController.enabled = !boatController.enabled;				
 			}
 			else {
 			   
