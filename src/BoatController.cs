@@ -29,7 +29,7 @@ public class BoatController : MonoBehaviour
 		//Body
 		body.animation["RowRight"].weight = 1;
 		body.animation["RowLeft"].weight = 1;
-		body.animation["RowLeft"].weight = 1;
+		body.animation["RowForward"].weight = 1;
 	
 		//boat
 		boat.animation["paddleRowLeft"].weight = 1;

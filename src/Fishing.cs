@@ -217,7 +217,7 @@ public class Fishing : MonoBehaviour
 		timer.restart(GetRandom(10,1));
 		//проигрывание анимации
 		body.animation.Stop("waiting");
-		rod.animation.Stop("rodidle");
+		rod.animation.Stop("RodIdle");
 		body.animation.Play("throwTheRod");
 		rod.animation.Play("rodThrowing");
 	}
@@ -406,8 +406,7 @@ public class Fishing : MonoBehaviour
 			lever.transform.localEulerAngles = new Vector3(0f,45f,0f);
 			
 			//вращение катушки
-			Quaternion quat = twister.transform.rotation;
-			Vector3 vect = quat.eulerAngles;
+			Vector3 vect = twister.transform.rotation.eulerAngles;
 			vect.z += Time.deltaTime*700;
 			twister.transform.eulerAngles = vect;
 			

@@ -12,7 +12,7 @@ public class HideCursor : MonoBehaviour
 		//Курсор при нажатии esc
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			if(!(Screen.showCursor))
+			if(!Screen.showCursor)
 			{
 				//вкл
 				Screen.showCursor = true;

@@ -94,7 +94,7 @@ public class IWantToSeat : MonoBehaviour
 			// поворот чтоб мог управлять лодкой
 			boat= GameObject.Find("boat");
 			Vector3 rot = boat.transform.rotation.eulerAngles;
-			transform.rotation = Quaternion.Euler (0,rot.y+90*2,0);
+			transform.rotation = Quaternion.Euler (0,rot.y+180,0);
 		}	
 		
 	} 
